@@ -46,7 +46,7 @@ public partial class anim : MonoBehaviour {
 		if (rotation == false && rotHelp == true) {
 			// Go1 and Go2 turn at twice Go's rate while rotating, so after a stop they are snapped
 			// back to Go's angles; rotHelp makes this happen once, on the first frame after the
-			// left turn ends.
+			// left or right turn ends.
 			Vector3 helpRotation = Go.transform.eulerAngles;
 			Go1.transform.eulerAngles = helpRotation;   //фикс положения после вращения
 			Go2.transform.eulerAngles = helpRotation;   //фикс положения после вращения
