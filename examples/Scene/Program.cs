@@ -1,4 +1,4 @@
-// The start: a console host doing the engine's part for the scripts' scene (the scene file is not written).
+// A console host doing the engine's part for the scripts' scene (the scene file is not written).
 // It builds the scene, reads commands from standard input, runs frames and prints what happened.
 using System;
 using System.Globalization;
